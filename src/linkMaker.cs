@@ -337,7 +337,6 @@ namespace linkMaker
                 
 
                 pipeWorker.ReportProgress(0, "sending handle over pipe: " + Handle.ToString());
-                pipe.WaitForPipeDrain();
                 pWriter.WriteLine(Handle.ToString());
                 pWriter.Flush();
                 pipe.Flush();
