@@ -870,8 +870,8 @@ namespace linkMaker
 
         public string getValidFileName(string newName)
         {
-            string pathWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(newName);
             string extention            = System.IO.Path.GetExtension(newName);
+            string pathWithoutExtension = newName.Substring(0, newName.Length - extention.Length);
             pathWithoutExtension = Regex.Replace(pathWithoutExtension, @"\([0-9]+\)$", "");
 
             for (int i = 1; (File.Exists(newName) || Directory.Exists(newName)) && i < 1000; i++)
