@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Reflection;
@@ -74,9 +75,19 @@ namespace linkMaker.Tests
             timer.Dispose();
         }
 
+        public static IEnumerable<Control> all(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in all(child))
+                    yield return inner;
+            }
+        }
+
         public static void click(Form box, string buttonText)
         {
-            foreach (Control button in box.Controls.Find("", true))
+            foreach (Control button in all(box))
                 if (button is Button && button.Text.Replace("&", "") == buttonText)
                     ((Button)button).PerformClick();
         }
