@@ -73,7 +73,10 @@ namespace linkMaker
         /// </summary>
         public static bool formActive()
         {
-            return Form.ActiveForm != null;
+            foreach (Form form in Application.OpenForms)
+                if (form.ContainsFocus)
+                    return true;
+            return false;
         }
     }
 }
