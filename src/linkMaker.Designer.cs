@@ -32,6 +32,7 @@ namespace linkMaker
             this.showLog = new System.Windows.Forms.LinkLabel();
             this.quitBtn = new System.Windows.Forms.Button();
             this.settingsBtn = new System.Windows.Forms.Button();
+            this.hideBtn = new System.Windows.Forms.Button();
             this.notifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
             this.trayMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.showToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -95,6 +96,17 @@ namespace linkMaker
             this.settingsBtn.Text = "Settings / About...";
             this.settingsBtn.UseVisualStyleBackColor = true;
             this.settingsBtn.Click += new System.EventHandler(this.settingsBtn_Click);
+            // 
+            // hideBtn
+            // 
+            this.hideBtn.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.hideBtn.Location = new System.Drawing.Point(276, 204);
+            this.hideBtn.Name = "hideBtn";
+            this.hideBtn.Size = new System.Drawing.Size(74, 23);
+            this.hideBtn.TabIndex = 11;
+            this.hideBtn.Text = "Hide";
+            this.hideBtn.UseVisualStyleBackColor = true;
+            this.hideBtn.Click += new System.EventHandler(this.hideBtn_Click);
             // 
             // notifyIcon
             // 
@@ -353,6 +365,7 @@ namespace linkMaker
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.lastLog);
             this.Controls.Add(this.settingsBtn);
+            this.Controls.Add(this.hideBtn);
             this.Controls.Add(this.showLog);
             this.Controls.Add(this.quitBtn);
             this.KeyPreview = true;
@@ -381,6 +394,7 @@ namespace linkMaker
         private System.Windows.Forms.LinkLabel showLog;
         private System.Windows.Forms.Button quitBtn;
         private System.Windows.Forms.Button settingsBtn;
+        private System.Windows.Forms.Button hideBtn;
         private System.Windows.Forms.NotifyIcon notifyIcon;
         private System.Windows.Forms.ContextMenuStrip trayMenu;
         private System.Windows.Forms.ToolStripMenuItem showToolStripMenuItem;
