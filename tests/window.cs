@@ -75,6 +75,14 @@ namespace linkMaker.Tests
             timer.Dispose();
         }
 
+        /// <summary>
+        /// Delivers a window message to the control's own WndProc, as the system would.
+        /// </summary>
+        public static void send(Control control, int msg, IntPtr wParam, IntPtr lParam)
+        {
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { Message.Create(control.Handle, msg, wParam, lParam) });
+        }
+
         public static IEnumerable<Control> all(Control parent)
         {
             foreach (Control child in parent.Controls)
