@@ -363,9 +363,9 @@ namespace linkMaker
             this.Controls.Add(this.label1);
             this.Controls.Add(this.nameText);
             this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.hideBtn);
             this.Controls.Add(this.lastLog);
             this.Controls.Add(this.settingsBtn);
-            this.Controls.Add(this.hideBtn);
             this.Controls.Add(this.showLog);
             this.Controls.Add(this.quitBtn);
             this.KeyPreview = true;
