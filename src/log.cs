@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -25,7 +24,7 @@ namespace linkMaker
         public void add(string message, bool critical = false)
         {
             lastLogged = message;
-            messages.Add(DateTime.Now.ToString("HH:mm:ss") + "  " + message);
+            messages.Add(message);
             if (critical)
                 parentForm.notify(message);
         }
