@@ -12,11 +12,21 @@ namespace linkMaker
         [STAThread]
         static void Main()
         {
-            if (sendToRunning(Environment.CommandLine) != null)
+            if (sendToRunning(arguments(Environment.CommandLine)) != null)
                 return;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new linkMaker());
+        }
+
+        /// <summary>
+        /// The command line without the program's own path, which comes first (quoted when it holds spaces).
+        /// </summary>
+        static string arguments(string commandLine)
+        {
+            commandLine = commandLine.Trim();
+            int end = commandLine.StartsWith("\"") ? commandLine.IndexOf('"', 1) + 1 : commandLine.IndexOf(' ');
+            return end > 0 ? commandLine.Substring(end) : "";
         }
 
         /// <summary>

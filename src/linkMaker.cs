@@ -326,7 +326,7 @@ namespace linkMaker
 
                 if (strIn.Trim().Length == 0)
                 {
-                    showlinkMaker();
+                    this.Invoke(new MethodInvoker(showlinkMaker));
                 }
                 else
                 {

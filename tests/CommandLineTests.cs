@@ -39,10 +39,29 @@ namespace linkMaker.Tests
                 File.WriteAllText(w.path("b c.txt"), "b");
                 string handle = ui.run(() => w.form.Handle.ToString());
 
-                Assert.Equal(handle, Program.sendToRunning("linkMaker.exe -t " + w.path("a.txt")));
+                Assert.Equal(handle, Program.sendToRunning("-t " + w.path("a.txt")));
                 Assert.Equal(w.path("a.txt"), ui.run(() => w.find<TextBox>("targetText").Text));
-                Assert.Equal(handle, Program.sendToRunning("linkMaker.exe -t \"" + w.path("b c.txt") + "\""));
+                Assert.Equal(handle, Program.sendToRunning("-t \"" + w.path("b c.txt") + "\""));
                 Assert.Equal(w.path("b c.txt"), ui.run(() => w.find<TextBox>("targetText").Text));
+            }
+        }
+
+        [Fact]
+        public void plainSecondStartShowsTheHiddenWindowAndLaterHandOffsAreStillAnswered()
+        {
+            using (window w = new window())
+            {
+                ui.run(() => w.find<Button>("hideBtn").PerformClick());
+                Assert.False(ui.run(() => w.form.Visible));
+                using (Process second = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "linkMaker.exe")) { UseShellExecute = false, WorkingDirectory = w.folder }))
+                {
+                    bool exited = second.WaitForExit(20000);
+                    if (!exited)
+                        second.Kill();
+                    Assert.True(exited);
+                }
+                Assert.True(ui.run(() => w.form.Visible));
+                Assert.Equal(ui.run(() => w.form.Handle.ToString()), Program.sendToRunning("-t " + w.path("a.txt")));
             }
         }
 
