@@ -1,6 +1,6 @@
 /* Stand-in for the kernel32, user32 and shell32 functions that linkMaker imports, for Mono on
  * Linux (linkMaker.exe.config maps those dlls here). Links are made with symlink and link;
- * window placements are kept per window handle; the rest accepts and does nothing. */
+ * window placements are read and set on the X window; the rest accepts and does nothing. */
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
@@ -91,38 +91,69 @@ void DragAcceptFiles(void *window, int accept) {}
 int ChangeWindowMessageFilter(uint32_t message, uint32_t flag) { return 1; }
 intptr_t SendMessageW(void *window, uint32_t message, uintptr_t wparam, intptr_t lparam) { return 0; }
 
-/* WINDOWPLACEMENT is eleven 32-bit fields. */
-#define PLACEMENT_SIZE 44
-#define WINDOWS 64
-static struct { void *window; uint8_t placement[PLACEMENT_SIZE]; } placements[WINDOWS];
+/* X11, for the window placement (libX11.so.6, linked by name; only the calls used here). */
+typedef struct _XDisplay Display;
+typedef unsigned long Window;
+Display *XOpenDisplay(const char *name);
+int XQueryTree(Display *display, Window window, Window *root, Window *parent, Window **children, unsigned int *count);
+int XGetGeometry(Display *display, Window window, Window *root, int *x, int *y, unsigned int *width, unsigned int *height, unsigned int *border, unsigned int *depth);
+int XTranslateCoordinates(Display *display, Window from, Window to, int x, int y, int *to_x, int *to_y, Window *child);
+int XMoveResizeWindow(Display *display, Window window, int x, int y, unsigned int width, unsigned int height);
+int XSync(Display *display, int discard);
+int XFree(void *data);
 
-int SetWindowPlacement(void *window, const uint8_t *placement)
+/* Under Mono a form's handle is the X window of its client area; its parent is the top-level
+ * window, the one that moves. Returns 0 when there is no display or no window. */
+static Window top_level(void *window, Display **display)
 {
-    int i, free_slot = -1;
-    for (i = 0; i < WINDOWS; i++) {
-        if (placements[i].window == window)
-            break;
-        if (free_slot < 0 && !placements[i].window)
-            free_slot = i;
-    }
-    if (i == WINDOWS)
-        i = free_slot;
-    if (i < 0)
+    static Display *opened;
+    Window root, parent = 0, *children = NULL;
+    unsigned int count;
+    if (!opened)
+        opened = XOpenDisplay(NULL);
+    *display = opened;
+    if (!opened || !window)
         return 0;
-    placements[i].window = window;
-    memcpy(placements[i].placement, placement, PLACEMENT_SIZE);
+    XQueryTree(opened, (Window)window, &root, &parent, &children, &count);
+    if (children)
+        XFree(children);
+    return parent == root ? (Window)window : parent;
+}
+
+/* WINDOWPLACEMENT is eleven 32-bit fields: length, flags, showCmd, ptMinPosition,
+ * ptMaxPosition and rcNormalPosition (left, top, right, bottom). */
+#define PLACEMENT_SIZE 44
+
+int SetWindowPlacement(void *window, const int32_t *placement)
+{
+    Display *display;
+    const int32_t *rect = placement + 7;
+    if (rect[2] <= rect[0] || rect[3] <= rect[1])
+        return 0;
+    Window top = top_level(window, &display);
+    if (!top)
+        return 0;
+    XMoveResizeWindow(display, top, rect[0], rect[1], rect[2] - rect[0], rect[3] - rect[1]);
+    XSync(display, 0);
     return 1;
 }
 
-int GetWindowPlacement(void *window, uint8_t *placement)
+int GetWindowPlacement(void *window, int32_t *placement)
 {
-    for (int i = 0; i < WINDOWS; i++) {
-        if (placements[i].window == window) {
-            memcpy(placement, placements[i].placement, PLACEMENT_SIZE);
-            return 1;
-        }
-    }
+    Display *display;
+    Window root, child, top = top_level(window, &display);
+    int x, y;
+    unsigned int width, height, border, depth;
     memset(placement, 0, PLACEMENT_SIZE);
-    *(uint32_t *)placement = PLACEMENT_SIZE;
+    placement[0] = PLACEMENT_SIZE;
+    placement[2] = 1;
+    if (!top)
+        return 0;
+    XGetGeometry(display, top, &root, &x, &y, &width, &height, &border, &depth);
+    XTranslateCoordinates(display, top, root, 0, 0, &x, &y, &child);
+    placement[7] = x;
+    placement[8] = y;
+    placement[9] = x + (int)width;
+    placement[10] = y + (int)height;
     return 1;
 }

@@ -114,32 +114,21 @@ namespace linkMaker.Tests
         }
 
         [Fact]
-        public void windowPlacementIsSavedOnResizeEndAndCloseAndRestoredAtLoad()
+        public void movedWindowComesBackWhereItWasAtTheNextStart()
         {
-            NativeMethods.WINDOWPLACEMENT placement = new NativeMethods.WINDOWPLACEMENT();
-            placement.length = 44;
-            placement.showCmd = 1;
-            placement.rcNormalPosition.Left = 10;
-            placement.rcNormalPosition.Right = 600;
             string[] saved;
             using (window w = new window())
             {
                 w.release();
-                ui.run(() =>
-                {
-                    NativeMethods.SetWindowPlacement(w.form.Handle, ref placement);
-                    typeof(Form).GetMethod("OnResizeEnd", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(w.form, new object[] { System.EventArgs.Empty });
-                    Assert.Equal(utility.winPlacementToString(placement), w.form.currentSettings.winPlacementBinString);
-                    w.form.Close();
-                });
+                ui.run(() => w.form.Location = new System.Drawing.Point(300, 350));
+                ui.run(() => w.find<Button>("quitBtn").PerformClick());
                 saved = File.ReadAllLines(w.path("linkMaker_settings.ini"));
             }
-            Assert.Contains("windowPlacement: " + utility.winPlacementToString(placement), saved);
             using (window w = new window(saved))
             {
-                NativeMethods.WINDOWPLACEMENT restored = new NativeMethods.WINDOWPLACEMENT();
-                ui.run(() => NativeMethods.GetWindowPlacement(w.form.Handle, out restored));
-                Assert.Equal(600, restored.rcNormalPosition.Right);
+                for (int i = 0; i < 50 && ui.run(() => w.form.Location) != new System.Drawing.Point(300, 350); i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.Equal(new System.Drawing.Point(300, 350), ui.run(() => w.form.Location));
             }
             using (window w = new window("windowPlacement: not a window placement"))
             {
