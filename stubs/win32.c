@@ -117,7 +117,7 @@ static Window top_level(void *window, Display **display)
     XQueryTree(opened, (Window)window, &root, &parent, &children, &count);
     if (children)
         XFree(children);
-    return parent == root ? (Window)window : parent;
+    return parent;
 }
 
 /* WINDOWPLACEMENT is eleven 32-bit fields: length, flags, showCmd, ptMinPosition,
