@@ -323,6 +323,11 @@ namespace linkMaker
                 pipeWorker.ReportProgress(0, "got a connection on the pipe, will read in data...");
 
                 string strIn = pReader.ReadLine();
+                if (strIn == null)
+                {
+                    pipe.Disconnect();
+                    continue;
+                }
 
                 if (strIn.Trim().Length == 0)
                 {
@@ -336,8 +341,9 @@ namespace linkMaker
                 }
                 
 
-                pipeWorker.ReportProgress(0, "sending handle over pipe: " + Handle.ToString());
-                pWriter.WriteLine(Handle.ToString());
+                string handle = (string)this.Invoke(new Func<string>(() => Handle.ToString()));
+                pipeWorker.ReportProgress(0, "sending handle over pipe: " + handle);
+                pWriter.WriteLine(handle);
                 pWriter.Flush();
                 pipe.Flush();
                 pipe.Disconnect();

@@ -53,12 +53,20 @@ namespace linkMaker.Tests
             {
                 ui.run(() => w.find<Button>("hideBtn").PerformClick());
                 Assert.False(ui.run(() => w.form.Visible));
-                using (Process second = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "linkMaker.exe")) { UseShellExecute = false, WorkingDirectory = w.folder }))
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
                 {
-                    bool exited = second.WaitForExit(20000);
-                    if (!exited)
-                        second.Kill();
-                    Assert.True(exited);
+                    using (Process second = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "linkMaker.exe")) { UseShellExecute = false, WorkingDirectory = w.folder }))
+                    {
+                        bool exited = second.WaitForExit(20000);
+                        if (!exited)
+                            second.Kill();
+                        Assert.True(exited);
+                    }
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
                 }
                 Assert.True(ui.run(() => w.form.Visible));
                 Assert.Equal(ui.run(() => w.form.Handle.ToString()), Program.sendToRunning("-t " + w.path("a.txt")));

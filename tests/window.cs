@@ -145,7 +145,7 @@ namespace linkMaker.Tests
                 return;
             released = true;
             ui.run(() => ui.field<BackgroundWorker>(form, "pipeWorker").CancelAsync());
-            Program.sendToRunning("linkMaker.exe");
+            System.Threading.Tasks.Task.Run(() => Program.sendToRunning("linkMaker.exe")).Wait(20000);
         }
 
         public void Dispose()
