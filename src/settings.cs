@@ -104,8 +104,7 @@ namespace linkMaker
                         outFile.Close();
                     }
 
-                    // This runs at most once: both branches end in break, so i only ever reaches
-                    // 1. The exit code is logged but never used to retry.
+                    // A non-zero exit code from regsvr32 tries once more.
                     for (int i = 1; i < 3; i++)
                     {
                         parentForm.log("Registering shell extension: " + filename + " (try # " + i.ToString() + ")", logPriority.Standard);
@@ -114,7 +113,7 @@ namespace linkMaker
                         parentForm.log("regsvr32 exited with code: " + p.ExitCode.ToString(), logPriority.Standard);
                         if (p.ExitCode != 0)
                         {
-                            break;
+                            continue;
                         }
                         break;
                     }
@@ -126,13 +125,13 @@ namespace linkMaker
                     if (File.Exists("linkMaker.SE-x64.dll"))
                     {
                         parentForm.log("De-registering x64 shell extension .dll file.", logPriority.Standard);
-                        Process.Start("regsvr32.exe", "/s /u linkMaker.SE-x64.dll");
+                        Process.Start("regsvr32.exe", "/s /u linkMaker.SE-x64.dll").WaitForExit();
                         File.Delete("linkMaker.SE-x64.dll");
                     }
                     if (File.Exists("linkMaker.SE.dll"))
                     {
                         parentForm.log("De-registering shell extension .dll file.", logPriority.Standard);
-                        Process.Start("regsvr32.exe", "/s /u linkMaker.SE.dll");
+                        Process.Start("regsvr32.exe", "/s /u linkMaker.SE.dll").WaitForExit();
                         File.Delete("linkMaker.SE.dll");
                     }
                 }
