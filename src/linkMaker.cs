@@ -505,6 +505,7 @@ namespace linkMaker
                         if (insertTo == -1)
                         {
                             System.Windows.Forms.MessageBox.Show("Could not find manifest elevation flag, unable to patch!");
+                            patchTarget.Close();
                             return;
                         }
                         patchOffset += insertTo;
