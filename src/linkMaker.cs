@@ -631,7 +631,7 @@ namespace linkMaker
             IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShell();
             string shortcutAddress = destination + ".lnk";
             IWshRuntimeLibrary.IWshShortcut shortcut = (IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(shortcutAddress);
-            shortcut.Description = "destination";
+            shortcut.Description = destination;
             if (args.Trim().Length > 0)
             {
                 shortcut.Arguments = args;

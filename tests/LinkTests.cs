@@ -49,11 +49,11 @@ namespace linkMaker.Tests
                 string name = make(w, "shortcutRadio", w.path("a.txt"), "-x 1");
                 Assert.Equal(w.folder + "\\a.txt - Shortcut", name);
                 Assert.True(ui.run(() => w.find<TextBox>("argsBox").Visible));
-                Assert.Equal(new[] { "destination", w.path("a.txt"), "-x 1" }, shellLinkStrings(name + ".lnk", out flags));
+                Assert.Equal(new[] { name, w.path("a.txt"), "-x 1" }, shellLinkStrings(name + ".lnk", out flags));
                 Assert.Equal(0x20, flags & 0x20);
 
                 name = make(w, "shortcutRadio", w.path("d"));
-                Assert.Equal(new[] { "destination", w.path("d") }, shellLinkStrings(name + ".lnk", out flags));
+                Assert.Equal(new[] { name, w.path("d") }, shellLinkStrings(name + ".lnk", out flags));
                 Assert.Equal(0, flags & 0x20);
             }
         }
