@@ -335,8 +335,7 @@ namespace linkMaker
                 }
                 else
                 {
-                    processCommandLineCallBack pcmdlb = new processCommandLineCallBack(processCommandLine);
-                    this.Invoke(pcmdlb, strIn);
+                    this.Invoke(new processCommandLineCallBack(processCommandLine), strIn);
 
                 }
                 
