@@ -27,8 +27,6 @@ namespace linkMaker
         /// </summary>
         public settings(linkMaker parentToSet)
         {
-            // noElevate and keepOpen are not listed, but as bool fields they already start as
-            // false.
             hideOnClose = allowFocusStealing = startWithWindows = debugMode = addToNewMenu = addToDragDropMenu = false ; //Defaults to off
             parentForm = parentToSet;
             this.Icon = Cliver.IconRoutines.HostIcon;
@@ -155,7 +153,7 @@ namespace linkMaker
                         // linkMaker_info type.
                         ourExtension.SetValue("", "Link", RegistryValueKind.String);
                         ourExtension.SetValue("location", exeFile.FullName, RegistryValueKind.String);
-                        Registry.CurrentUser.CreateSubKey("Software\\Classes\\linkMaker_info\\DefaultIcon").SetValue("", @System.Windows.Forms.Application.ExecutablePath, RegistryValueKind.ExpandString);
+                        Registry.CurrentUser.CreateSubKey("Software\\Classes\\linkMaker_info\\DefaultIcon").SetValue("", System.Windows.Forms.Application.ExecutablePath, RegistryValueKind.ExpandString);
                     }
                     if (Registry.CurrentUser.OpenSubKey("Software\\Classes\\.linkMaker_ext", true) == null)
                     {
